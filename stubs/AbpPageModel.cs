@@ -1,0 +1,15 @@
+// Stand-in for ABP's Volo.Abp.AspNetCore.Mvc.UI.RazorPages.AbpPageModel.
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.RazorPages;
+using Microsoft.Extensions.DependencyInjection;
+using Volo.Abp.ObjectMapping;
+
+namespace Volo.Abp.AspNetCore.Mvc.UI.RazorPages
+{
+    public abstract class AbpPageModel : PageModel
+    {
+        public IObjectMapper ObjectMapper => HttpContext.RequestServices.GetRequiredService<IObjectMapper>();
+
+        protected NoContentResult NoContent() => new();
+    }
+}
