@@ -21,7 +21,7 @@ namespace Zalvotia.Ics.Face.Xzteco.Web.Menus
         {
             var l = context.GetLocalizer<XztecoResource>();
             // The group is added even when no item is granted, so it may show with no items.
-            var group = new ApplicationMenuItem("Xzteco",l["Menu:Xzteco"],icon: $"fa fa-globe");
+            var group = new ApplicationMenuItem("Xzteco",l["Menu:Xzteco"],icon: "fa fa-globe");
 
             // Each entry appears only if its permission name is granted. The names come from
             // XztecoMenus and must match the permissions defined for it.
