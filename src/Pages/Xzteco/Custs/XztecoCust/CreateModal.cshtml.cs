@@ -13,7 +13,7 @@ using static Zalvotia.Ics.Face.Xzteco.Enums.XztecoCustEnum;
 namespace Zalvotia.Ics.Face.Xzteco.Web.Pages.Xzteco.Custs.XztecoCust
 {
     /// <summary>
-    /// Any signed-in user may post here. The shown code checks no finer permission.
+    /// Any signed-in user may post here. No finer permission is checked.
     /// </summary>
     [Authorize()]
     public class CreateModalModel : BaseXztecoCustModal
