@@ -55,7 +55,7 @@ namespace Zalvotia.Ics.Face.Xzteco.Web.Tests
 
             using var scope = factory.Services.CreateScope();
             var db = scope.ServiceProvider.GetRequiredService<XztecoDbContext>();
-            Assert.Equal([1, 2, 3], db.XztecoFiles.Find(db.XztecoCusts.Single(c => c.CustName == name).FaceId).FileData);
+            Assert.Equal([1, 2, 3], db.XztecoFiles.Find(FindPerson(name).FaceId).FileData);
             Assert.Contains($"\"custName\":\"{name}\",\"custSex\":1,\"cardNo\":\"C-{name}\"", await client.GetStringAsync("/api/app/xzteco-cust"));
         }
 
